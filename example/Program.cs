@@ -10,27 +10,25 @@ public static class Program
 	{
 		Scenes.Register();
 		Engine.Launch(0);
-		Console.WriteLine("Commands: E | Space | take | throw | jump | Vertical|Horizontal|mX|mY VALUE | click OBJECT METHOD | wait SECONDS | look | quit");
+		Console.WriteLine("Commands: E | Space | take | throw | jump | Vertical|Horizontal|mX|mY VALUE | click OBJECT METHOD | wait SECONDS | look | quit; # comments");
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0)
+			if (words.Length == 0 || words[0].StartsWith("#"))
 				continue;
 			if (words[0] == "look")
 				Look();
 			else if (words[0] == "wait")
 				Engine.Run(float.Parse(words[1]));
-			else if (words[0] == "click")
-			{
-				Engine.Click(words[1], words[2]);
-				Engine.Frame();
-			}
-			else if (words.Length > 1)
-				Engine.axes[words[0]] = float.Parse(words[1]);
 			else
 			{
-				Engine.Press(words[0]);
+				if (words[0] == "click")
+					Engine.Click(words[1], words[2]);
+				else if (words.Length > 1)
+					Engine.axes[words[0]] = float.Parse(words[1]);
+				else
+					Engine.Press(words[0]);
 				Engine.Frame();
 			}
 		}

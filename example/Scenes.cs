@@ -51,13 +51,6 @@ public static class Scenes
 		gun.RealGun = shotgun.gameObject;
 		Make("Wall", -2, 1, 0).AddComponent<Collider>();
 		Make("Trigger", 1.5f, 1, -1.5f).AddComponent<Collider>().isTrigger = true;
-		foreach (var (name, x, z) in new[] { ("Axe", 0, 2), ("RedKey", -2, 3), ("Crowbar", -2, -5), ("GreenKey", 2, -5) })
-		{
-			var obj = Item(name, x, z).AddComponent<Obj>();
-			obj.soundToPlay = new[] { Clip(name + "Sound1", 1), Clip(name + "Sound2", 1) };
-			obj.throwForce = 300;
-		}
-
 		Door("InnerDoor", 0, -2.5f).AddComponent<DoorScript>().doorSound = Clip("doorSound", 1);
 		var front = Make("FrontDoor", 0, 1, 8).AddComponent<DoorOpenScript>();
 		(front.desWood1, front.desWood2, front.padLock) = Boards("Front", 8);
@@ -66,6 +59,13 @@ public static class Scenes
 		var basement = Make("BasementDoor", 0, 1, -8).AddComponent<BasementDoorManager>();
 		(basement.desWood1, basement.desWood2, basement.padLock) = Boards("Basement", -8);
 		basement.endPanel = new GameObject("EndPanel");
+
+		foreach (var (name, x, z) in new[] { ("Axe", 0, 2), ("RedKey", -2, 3), ("Crowbar", -2, -5), ("GreenKey", 2, -5) })
+		{
+			var obj = Item(name, x, z).AddComponent<Obj>();
+			obj.soundToPlay = new[] { Clip(name + "Sound1", 1), Clip(name + "Sound2", 1) };
+			obj.throwForce = 300;
+		}
 
 		var neighbor = Make("Neighbor", 15, 0, 15);
 		neighbor.AddComponent<Collider>().radius = 1;
