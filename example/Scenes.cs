@@ -81,7 +81,7 @@ public static class Scenes
 		follow.devilObj = Make("Devil", 15, 0, 15, neighbor.transform);
 		(follow.fxGreen, follow.fxRed) = (Make("FxGreen", 15, 0, 15, neighbor.transform), Make("FxRed", 15, 0, 15, neighbor.transform));
 		follow.patrolPoint = new[] { Make("PatrolOut1", 15, 0, 27).transform, Make("PatrolOut2", 27, 0, 15).transform };
-		follow.patrolPointIN = new[] { Make("PatrolIn1", 10, 0, 20).transform, Make("PatrolIn2", 20, 0, 10).transform };
+		follow.patrolPointIN = new[] { Make("PatrolIn1", 0, 0, 20).transform, Make("PatrolIn2", -8, 0, 20).transform };
 		follow.playerStartPoint = Make("PlayerStartPoint", 0, 0, 0).transform;
 		follow.neighborStartPoint = Make("NeighborStartPoint", 15, 0, 15).transform;
 		follow.CaughtPanel = new GameObject("CaughtPanel");

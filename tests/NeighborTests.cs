@@ -30,7 +30,7 @@ public class NeighborTests : Play
 		Engine.Run(3);
 		Assert.Equal("idle", Neighbor.nAnim.trigger);
 		Get<DoorOpenScript>("FrontDoor").doorOpen = true;
-		Engine.Run(3.1f);
+		Engine.Run(0.5f);
 		Assert.Equal("walk", Neighbor.nAnim.trigger);
 		Assert.Contains(Neighbor.patrolPointIN, p => Vector3.Distance(p.position, Agent.destination) == 0);
 		Player.position = Neighbor.transform.position + new Vector3(5, 0, 0);
