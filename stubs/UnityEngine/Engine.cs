@@ -61,9 +61,8 @@ namespace UnityEngine
 			}
 			foreach (var r in routines.ToList())
 			{
-				if (r.owner.gameObject.Gone)
-					routines.Remove(r);
-				else if (!(r.routine.Current is WaitForSeconds wait && Time.time < wait.due || r.routine.Current is AsyncOperation op && !op.isDone) && !Try(r.routine.MoveNext))
+				bool waiting = r.routine.Current is WaitForSeconds wait && Time.time < wait.due || r.routine.Current is AsyncOperation op && !op.isDone;
+				if (r.owner.gameObject.Gone || !waiting && !Try(r.routine.MoveNext))
 					routines.Remove(r);
 			}
 			Physics.Simulate();
