@@ -48,7 +48,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = (float)(Step * Time.timeScale);
 			Time.time = (float)(clock += Step * Time.timeScale);
-			foreach (var script in objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+			foreach (var script in objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 			{
 				if (!script.gameObject.activeInHierarchy)
 					continue;
@@ -90,10 +90,13 @@ namespace UnityEngine
 		public static void Press(string name) => pressed.Add(name);
 
 		/// <summary>Calls a public method on a named object's scripts, as a UI Button's onClick does.</summary>
-		public static void Click(string name, string method)
+		public static void Click(string name, string method) => Send(GameObject.Find(name), method);
+
+		/// <summary>Calls a method on every script of an object that has it.</summary>
+		internal static void Send(GameObject target, string method, params object[] args)
 		{
-			foreach (var script in GameObject.Find(name).components.OfType<MonoBehaviour>())
-				Call(script, method);
+			foreach (var script in target.components.OfType<MonoBehaviour>().ToList())
+				Call(script, method, args);
 		}
 
 		internal static object Call(Component target, string method, params object[] args)

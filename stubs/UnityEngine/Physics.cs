@@ -62,22 +62,16 @@ namespace UnityEngine
 						continue;
 					if (a.isTrigger || b.isTrigger)
 					{
-						Send(a.gameObject, "OnTriggerEnter", b);
-						Send(b.gameObject, "OnTriggerEnter", a);
+						Engine.Send(a.gameObject, "OnTriggerEnter", b);
+						Engine.Send(b.gameObject, "OnTriggerEnter", a);
 					}
 					else
 					{
-						Send(a.gameObject, "OnCollisionEnter", new Collision { collider = b });
-						Send(b.gameObject, "OnCollisionEnter", new Collision { collider = a });
+						Engine.Send(a.gameObject, "OnCollisionEnter", new Collision { collider = b });
+						Engine.Send(b.gameObject, "OnCollisionEnter", new Collision { collider = a });
 					}
 				}
 			contacts = touching;
-		}
-
-		static void Send(GameObject target, string message, object argument)
-		{
-			foreach (var script in target.components.OfType<MonoBehaviour>().ToList())
-				Engine.Call(script, message, argument);
 		}
 	}
 
