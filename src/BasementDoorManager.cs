@@ -70,9 +70,9 @@ public class BasementDoorManager : MonoBehaviour {
             playerHere = false;
         }
 
-        // openDoor is never reset. This runs on every frame the player is within 6 units, and the
-        // end panel appears 1 second later.
-        if (openDoor && playerHere)
+        // openDoor is never reset. This runs once the player is within 6 units and the padlock
+        // has no Rigidbody yet, and the end panel appears 1 second later.
+        if (openDoor && playerHere && padLock.GetComponent<Rigidbody>() == null)
         {
             padLock.AddComponent<Rigidbody>();
 

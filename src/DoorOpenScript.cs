@@ -71,7 +71,7 @@ public class DoorOpenScript : MonoBehaviour {
 
         }
 
-        if (openDoor && playerHere)
+        if (openDoor && playerHere && !doorOpen)
         {
             padLock.AddComponent<Rigidbody>();
 

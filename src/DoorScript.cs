@@ -29,9 +29,9 @@ public class DoorScript : MonoBehaviour {
 	{
 		distance = Vector3.Distance(transform.position, pRay.transform.position);
 		neighborDistance = Vector3.Distance(transform.position, neighbor.position);
-		if ((Input.GetKeyDown(KeyCode.E)) && distance <= 3 && pRay.hit.transform.tag == "Door" && waitBool || (waitBool && neighborDistance <= 3 && timer <= 0) 
+		if ((Input.GetKeyDown(KeyCode.E)) && distance <= 3 && pRay.hit.transform != null && pRay.hit.transform.tag == "Door" && waitBool || (waitBool && neighborDistance <= 3 && timer <= 0) 
 			||
-			(CnInputManager.GetButtonDown("take")) && distance <= 3 && pRay.hit.transform.tag == "Door" && waitBool || waitBool && neighborDistance <= 3 && timer <= 0) 
+			(CnInputManager.GetButtonDown("take")) && distance <= 3 && pRay.hit.transform != null && pRay.hit.transform.tag == "Door" && waitBool || waitBool && neighborDistance <= 3 && timer <= 0) 
 		{ 
 			// The 3 second timer stops the neighbor, who stays within 3 units, from re-triggering
 			// the door every frame; only that branch checks the timer.

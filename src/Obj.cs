@@ -53,7 +53,7 @@ public class Obj : MonoBehaviour {
 
         // Pickup needs the player within 2.5 units and a raycast hit whose name equals this
         // object's name. Any same-named object in range responds to the same press.
-        if ((hasPlayer && Input.GetKeyDown(KeyCode.E) && playerRay.hit.transform.name == transform.name && hasPlayer) || (hasPlayer && CnInputManager.GetButtonDown("take") && playerRay.hit.transform.name == transform.name))
+        if ((hasPlayer && Input.GetKeyDown(KeyCode.E) && playerRay.hit.transform != null && playerRay.hit.transform.name == transform.name && hasPlayer) || (hasPlayer && CnInputManager.GetButtonDown("take") && playerRay.hit.transform != null && playerRay.hit.transform.name == transform.name))
         {
             // The object is kinematic while parented to the camera, so gravity and collisions
             // don't pull it out of the view.

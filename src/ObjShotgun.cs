@@ -32,7 +32,7 @@ public class ObjShotgun : MonoBehaviour {
 
 		// The pickup needs the player within 2.5 units and the ray hitting an object with this
 		// same name.
-		if (hasPlayer && Input.GetKeyDown(KeyCode.E) && playerRay.hit.transform.name == transform.name && hasPlayer || hasPlayer && CnControls.CnInputManager.GetButtonDown("take") && playerRay.hit.transform.name == transform.name)
+		if (hasPlayer && Input.GetKeyDown(KeyCode.E) && playerRay.hit.transform != null && playerRay.hit.transform.name == transform.name && hasPlayer || hasPlayer && CnControls.CnInputManager.GetButtonDown("take") && playerRay.hit.transform != null && playerRay.hit.transform.name == transform.name)
 		{
 			// The pickup is hidden and GunMesh is shown; gunManager.Carried then keeps GunMesh in
 			// step each frame.

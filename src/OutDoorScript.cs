@@ -53,9 +53,9 @@ public class OutDoorScript : MonoBehaviour {
 		// Player input needs a distance of 3 or less and a hit tagged "Door". Neighbor within 3
 		// triggers it automatically once the timer has run out. waitBool blocks both until
 		// boolControl runs; a try while the front door is locked starts nothing and leaves it set.
-		if ((Input.GetKeyDown (KeyCode.E) && distance <= 3 && pRay.hit.transform.tag == "Door" && waitBool) 
+		if ((Input.GetKeyDown (KeyCode.E) && distance <= 3 && pRay.hit.transform != null && pRay.hit.transform.tag == "Door" && waitBool) 
             || (waitBool && neighborDistance <= 3 && timer <= 0 )
-            ||(CnControls.CnInputManager.GetButtonDown("take") && distance <= 3 && pRay.hit.transform.tag == "Door" && waitBool)
+            ||(CnControls.CnInputManager.GetButtonDown("take") && distance <= 3 && pRay.hit.transform != null && pRay.hit.transform.tag == "Door" && waitBool)
             || (waitBool && neighborDistance <= 3 && timer <= 0)) {
 
 			// This is a 3-second wait before Neighbor can trigger again.

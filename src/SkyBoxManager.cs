@@ -1,16 +1,17 @@
 using UnityEngine;
 
 public class SkyBoxManager : MonoBehaviour {
-	public Material skybox = RenderSettings.skybox;
-	public Material skybox2 = RenderSettings.skybox;
+	public Material skybox;
+	public Material skybox2;
 
 	/// <summary>
 	/// Range with ints excludes the upper bound, so this is 0 or 1.
 	/// </summary>
-	int randCount = Random.Range(0, 2);
+	int randCount;
 	// Use this for initialization
 	void Start () 
 	{
+		randCount = Random.Range(0, 2);
 		if (randCount == 0)
 		{
 			skybox.SetInt("Rotation", 1);
@@ -18,7 +19,7 @@ public class SkyBoxManager : MonoBehaviour {
 		}
 		else 
 		{
-			skybox.SetInt("Rotation", 1);
+			skybox2.SetInt("Rotation", 1);
 			RenderSettings.skybox = skybox2;
 		}
 	}

@@ -87,6 +87,11 @@ public class DoorTests : Play
 		Assert.Null(leaf.trigger);
 		Get<DoorOpenScript>("FrontDoor").doorOpen = true;
 		Engine.Run(1.1f);
+		Turn(0, 45);
+		Press("E");
+		Assert.DoesNotContain("Exception", output.ToString());
+		Assert.Null(leaf.trigger);
+		Turn(0, -42.5f);
 		Press("E");
 		Assert.Equal("open", leaf.trigger);
 		Engine.Run(1.1f);
