@@ -64,13 +64,13 @@ public class PlayerTests : Play
 		var axe = Get<Obj>("Axe");
 		Turn(-45);
 		Press("take");
-		Turn(45, 45);
+		Turn(0, 45);
 		Press("take");
 		Press("E");
 		Assert.DoesNotContain("Exception", output.ToString());
 		Assert.False(axe.beingCarried || Get<GunManager>("Player").Carried);
 		Assert.Null(Get<Animator>("InnerDoor").trigger);
-		Turn(-45, -42.5f);
+		Turn(0, -42.5f);
 		Turn(45);
 		Walk(0.5f, "Vertical", -1);
 		Press("take");
