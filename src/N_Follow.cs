@@ -51,7 +51,7 @@ public class N_Follow : MonoBehaviour
 	public AudioClip ActionSong;
 	public AudioClip CaughtSong;    
 
-	private bool sick; 
+	private bool alive; 
 	
 
 	private bool musictrue=true;
@@ -62,7 +62,7 @@ public class N_Follow : MonoBehaviour
 	
 	void Start()
 	{
-		sick =true;
+		alive =true;
 		
         oDoorScript=FindObjectOfType<DoorOpenScript>();
 		
@@ -141,7 +141,7 @@ public class N_Follow : MonoBehaviour
 		}
 			
 		
-		if(distance < 10 && sick == true){
+		if(distance < 10 && alive == true){
 
 				
 		// musictrue stays false until the clip has played through, so the action song is not
@@ -178,7 +178,7 @@ public class N_Follow : MonoBehaviour
 		stageUpper = false;
 		}
 	}
- 		else if(distance > 10 && nFollowTime > 2 && follow == true && sick == true){
+ 		else if(distance > 10 && nFollowTime > 2 && follow == true && alive == true){
 		       
 		       nFollowTime-=Time.deltaTime;
 			GetComponent<NavMeshAgent>().destination = player.position;
@@ -209,7 +209,7 @@ public class N_Follow : MonoBehaviour
  		
 		
 		// A catch counts when either the body or the head is close enough, unless stunned.
-		if(distance < 1.1f && sick == true || headDistance <1.2f && sick == true ){
+		if(distance < 1.1f && alive == true || headDistance <1.2f && alive == true ){
 	
 	
 		// caughtMusic makes the sound, the pause and the ad fire once per catch; RespawnBTN
@@ -229,9 +229,9 @@ public class N_Follow : MonoBehaviour
 
 			
 		// Ten bullet hits stun the enemy; NoDead wakes it after nFollowTime plus three seconds.
-		if(deadPoint >= 10 && sick == true){		
+		if(deadPoint >= 10 && alive == true){		
 		Invoke("NoDead", nFollowTime+3);
-		sick = false;
+		alive = false;
 		GetComponent<NavMeshAgent>().speed=0;
 		print ("BEN ÇALIŞYIORUM");
 		nAnim.SetTrigger("dead");
@@ -244,7 +244,7 @@ public class N_Follow : MonoBehaviour
 	
 		GetComponent<NavMeshAgent>().speed=2;
 		nAnim.SetTrigger("idle");
-		sick=true;
+		alive=true;
 		deadPoint = 0;
 
 	}
